@@ -10,7 +10,7 @@ namespace OutlookReports
         /// Each key returned for a row adds one to that key's count; a row may yield several keys
         /// or none.
         /// </summary>
-        public System.Func<object, IEnumerable<object>> RowKeySelector { get; set; }
+        public System.Func<dynamic, IEnumerable<object>> RowKeySelector { get; set; }
         public string[] RowColumns { get; set; }
         public System.Func<object, string> KeyLabel { get; set; }
         public string FilterText { get; set; }

@@ -149,7 +149,7 @@ namespace OutlookReports
 
                     if (count > 0)
                     {
-                        var r = count + 2;
+                        var r = count + 1;
                         // The pie chart is added only for 31 or fewer labels; the line chart
                         // always is.
                         if (count <= 31)

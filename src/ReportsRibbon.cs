@@ -21,7 +21,7 @@ namespace OutlookReports
 {
     public partial class ReportsRibbon
     {
-        private const string TalnelioOutlookReports = "Talnelio Outlook Reports";
+        internal const string TalnelioOutlookReports = "Talnelio Outlook Reports";
         #region Private Members
 
         private RibbonToggleButton[] _foldersToggles;
@@ -67,7 +67,7 @@ namespace OutlookReports
             // The Office image ID is cleared so the custom Image frame is shown. The finally block
             // restores "ChartShowData".
             generateButton.OfficeImageId = null;
-            generateButton.Image = imageList1.Images["loader" + _animationIndex + ".png"];
+            generateButton.Image = imageList1.Images["loader" + _animationIndex.ToString("000") + ".png"];
             generateButton.Enabled = false;
             timer1.Enabled = true;
             var generator = new ReportGenerator();
@@ -135,6 +135,36 @@ namespace OutlookReports
             // Redemption COM session.
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
+        }
+
+        private void SetFoldersSelector(ReportContext context)
+        {
+            var application = ThisAddIn.CurrentApplication;
+            var currentFolder = application.ActiveExplorer().CurrentFolder;
+            if (toggleButtonAllMailboxes.Checked)
+            {
+                context.GetFolders = () => application.Session.Folders.Cast<MAPIFolder>().SelectMany(WithSubfolders);
+            }
+            else if (toggleButtonCurrentMailbox.Checked)
+            {
+                // The mailbox that holds the current folder is the root folder of the same store.
+                context.GetFolders = () => application.Session.Folders.Cast<MAPIFolder>()
+                                                .Where(mailbox => mailbox.StoreID == currentFolder.StoreID)
+                                                .SelectMany(WithSubfolders);
+            }
+            else if (toggleButtonCurrentFolder.Checked)
+            {
+                context.GetFolders = () => new[] { currentFolder };
+            }
+            else
+            {
+                context.GetFolders = () => WithSubfolders(currentFolder);
+            }
+        }
+
+        private static IEnumerable<MAPIFolder> WithSubfolders(MAPIFolder folder)
+        {
+            return new[] { folder }.Concat(folder.Folders.Cast<MAPIFolder>().SelectMany(WithSubfolders));
         }
 
         private void SetKeySettings(ReportContext context)
@@ -310,7 +340,7 @@ namespace OutlookReports
                 _animationIndex = 0;
             }
 
-            generateButton.Image = imageList1.Images["loader" + _animationIndex + ".png"];
+            generateButton.Image = imageList1.Images["loader" + _animationIndex.ToString("000") + ".png"];
         }
     }
 }
