@@ -23,19 +23,23 @@ namespace OutlookReports.Tests
             Assert.All(new[] { groups[0], groups[1], groups[3] }, g => Assert.Single(g.Items.OfType<RibbonToggleButton>(), t => t.Checked));
         }
 
-        [Fact]
-        public void ChoiceGroupsActAsRadioGroups()
+        [Theory]
+        [InlineData("toggleButtonCurrentFolder")]
+        [InlineData("toggleButtonWeek")]
+        [InlineData("toggleButtonLastMonth")]
+        public void ChoiceGroupsActAsRadioGroups(string choice)
         {
             var ribbon = Host.Start(Profile);
-            ribbon.Click("toggleButtonAllMailboxes");
-            var others = new[] { ribbon.group3, ribbon.group4 }.Select(Checked).ToList();
+            var groups = new[] { ribbon.group1, ribbon.group3, ribbon.group4 };
+            var group = groups.Single(g => g.Items.Any(i => i.Name == choice));
+            ribbon.Click(group.Items[0].Name);
+            var before = groups.Select(Checked).ToList();
 
-            ribbon.Click("toggleButtonCurrentFolder");
-            Assert.Equal("toggleButtonCurrentFolder", Checked(ribbon.group1));
-            Assert.Equal(others, new[] { ribbon.group3, ribbon.group4 }.Select(Checked));
+            ribbon.Click(choice);
+            Assert.Equal(groups.Select((g, i) => g == group ? choice : before[i]), groups.Select(Checked));
 
-            ribbon.Click("toggleButtonCurrentFolder");
-            Assert.Equal("toggleButtonCurrentFolder", Checked(ribbon.group1));
+            ribbon.Click(choice);
+            Assert.Equal(choice, Checked(group));
         }
 
         [Fact]
