@@ -24,7 +24,9 @@ namespace OutlookReports
                 {
                     try
                     {
-                        return GetFolderItems(context, folderInfo.EntryID, folderInfo.StoreID);
+                        // The keys are read here, inside the try, so that a folder that can't be
+                        // opened or read is skipped.
+                        return GetFolderItems(context, (string)folderInfo.EntryID, (string)folderInfo.StoreID).ToList();
                     }
                     catch (System.Exception)
                     {

@@ -111,6 +111,16 @@ namespace OutlookReports.Tests
         }
 
         [Fact]
+        public void AFolderThatCannotBeOpenedIsLeftOutAndTheOthersAreCounted()
+        {
+            var profile = Host.WriteProfile("<folder name='Anna'><folder name='Gone'><mail sender='Al'/></folder><folder name='Inbox'><mail sender='Bo'/></folder></folder>");
+            var ribbon = StartIn(profile, "toggleButtonAllMailboxes", "toggleButtonFrom", "toggleButtonAllItems");
+            File.WriteAllText(profile, "<profile><folder name='Anna'><folder name='Inbox'><mail sender='Bo'/></folder></folder></profile>");
+
+            Assert.Equal("Bo:1", Host.Rows(ribbon.Generate()));
+        }
+
+        [Fact]
         public void WithTheProfileGoneTheConnectionFailsAndTheButtonComesBack()
         {
             var profile = Host.WriteProfile("<folder name='Anna'><folder name='Inbox'><mail sender='Bo'/></folder></folder>");
