@@ -120,11 +120,15 @@ namespace OutlookReports
                             MessageBox.Show("Failed generating report. Make sure you are in online mode and try again.\r\n(Error Code: " + ex.ErrorCode + ")", TalnelioOutlookReports, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
+                    catch (System.Exception ex)
+                    {
+                        MessageBox.Show("Failed generating report.\r\n(" + ex.Message + ")", TalnelioOutlookReports, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                     finally
                     {
-                        // This runs on success and on failure alike. It releases the session and
-                        // puts the button back to its idle icon and enabled state.
-                        Marshal.ReleaseComObject(context.RdoSession);
+                        // This runs on success and on failure alike. It releases the session, if
+                        // one was made, and puts the button back to its idle icon and enabled state.
+                        if (context.RdoSession != null) Marshal.ReleaseComObject(context.RdoSession);
                         timer1.Enabled = false;
                         generateButton.Enabled = true;
                         generateButton.Image = null;
