@@ -172,7 +172,11 @@ namespace OutlookReports
                     }
                 }
 
-                var tmp = Path.GetTempFileName() + ".xlsx";
+                // GetTempFileName creates an empty file to reserve the name; it is deleted, and the
+                // report is written beside it as .xlsx.
+                var tempFileName = Path.GetTempFileName();
+                File.Delete(tempFileName);
+                var tmp = tempFileName + ".xlsx";
                 FileInfo file = new FileInfo(tmp);
                 excel.SaveAs(file);
                 return file;
