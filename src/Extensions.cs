@@ -16,19 +16,4 @@ namespace OutlookReports
             }
         }
     }
-
-    /// <summary>
-    /// A folder's entry ID and store ID, handed to the report's worker thread in place of the folder.
-    /// </summary>
-    public class p<T1, T2>
-    {
-        public p(T1 entryId, T2 storeId)
-        {
-            EntryID = entryId;
-            StoreID = storeId;
-        }
-
-        public T1 EntryID { get; }
-        public T2 StoreID { get; }
-    }
 }

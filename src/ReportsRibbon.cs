@@ -91,7 +91,7 @@ namespace OutlookReports
                                                 && folder.DefaultItemType != OlItemType.olJournalItem
                                                 && folder.DefaultItemType != OlItemType.olTaskItem
                                                 && folder.DefaultItemType != OlItemType.olNoteItem)
-                                .Select(folder => new p<string, string>(folder.EntryID, folder.StoreID))
+                                .Select(folder => new { folder.EntryID, folder.StoreID })
                                 .ToList();
 
             // Report generation runs off the UI thread. The button is disabled until the finally
