@@ -151,7 +151,7 @@ namespace OutlookReports
 
                     if (count > 0)
                     {
-                        var r = count + 1;
+                        var lastRow = count + 1;
                         // The pie chart is added only for 31 or fewer labels; the line chart
                         // always is.
                         if (count <= 31)
@@ -159,7 +159,7 @@ namespace OutlookReports
                             var pie = (ExcelPieChart)sheet.Drawings.AddChart("chart1", eChartType.Pie);
                             pie.SetPosition(1, 5, 4, 5);
                             pie.SetSize(500, 360);
-                            pie.Series.Add("B2:B" + r, "A2:A" + r);
+                            pie.Series.Add("B2:B" + lastRow, "A2:A" + lastRow);
                             pie.DataLabel.ShowCategory = true;
                             pie.DataLabel.ShowPercent = true;
                             pie.DataLabel.ShowLeaderLines = true;
@@ -168,7 +168,7 @@ namespace OutlookReports
                         var lineChart = sheet.Drawings.AddChart("chart2", eChartType.Line);
                         lineChart.SetPosition(1, 5, 13, 5);
                         lineChart.SetSize(600, 360);
-                        lineChart.Series.Add("B2:B" + r, "A2:A" + r);
+                        lineChart.Series.Add("B2:B" + lastRow, "A2:A" + lastRow);
                     }
                 }
 
@@ -176,8 +176,7 @@ namespace OutlookReports
                 // report is written beside it as .xlsx.
                 var tempFileName = Path.GetTempFileName();
                 File.Delete(tempFileName);
-                var tmp = tempFileName + ".xlsx";
-                FileInfo file = new FileInfo(tmp);
+                FileInfo file = new FileInfo(tempFileName + ".xlsx");
                 excel.SaveAs(file);
                 return file;
             }
