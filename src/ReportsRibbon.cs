@@ -202,7 +202,7 @@ namespace OutlookReports
                 // Week numbers follow the current UI culture's calendar and first day of week.
                 // With FirstFullWeek, days before the first full week count toward the last week
                 // of the previous year, such as week 52 or 53.
-                context.RowKeySelector = row => new object[] { culture.Calendar.GetWeekOfYear(((DateTime)row[0]), System.Globalization.CalendarWeekRule.FirstFullWeek, culture.DateTimeFormat.FirstDayOfWeek) };
+                context.RowKeySelector = row => new object[] { culture.Calendar.GetWeekOfYear((DateTime)row[0], System.Globalization.CalendarWeekRule.FirstFullWeek, culture.DateTimeFormat.FirstDayOfWeek) };
                 context.RowColumns = new[] { "ReceivedTime" };
                 context.KeyLabel = k => "Week " + k;
             }
